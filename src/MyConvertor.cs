@@ -4,18 +4,18 @@ namespace PriteFen
 {
     public static class MyConvertor
     {
-        public static unsafe uint getaddress(byte[] b)
+        public static unsafe UIntPtr getaddress(byte[] b)
         {
             fixed (byte* p = b)
             {
-                return (uint)p;
+                return (UIntPtr)p;
             }
         }
 
         public static int bytetoint(int v)
         {
-            // Values from 32767 up are shifted down by 65535, so 65534 becomes -1.
-            if (v >= 32767) v -= 65535;
+            // 16-bit two's complement: values from 32768 up are shifted down by 65536, so 65535 becomes -1.
+            if (v >= 32768) v -= 65536;
             return v;
         }
 

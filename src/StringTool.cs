@@ -55,8 +55,8 @@ namespace PriteFen
 
         public static byte[] strToToHexByte(string hexString)
         {
-            // Spaces are removed first, so "0A 1B" gives the bytes 0x0A and 0x1B.
-            hexString = hexString.Replace(" ", "");
+            // Separators are removed first, so "0A 1B" and "0A:1B" give the bytes 0x0A and 0x1B.
+            hexString = hexString.Replace(" ", "").Replace(":", "");
             if ((hexString.Length % 2) != 0)
             {
                 hexString += " ";

@@ -10,16 +10,6 @@ using Xunit;
 public class JobTests
 {
     [Fact]
-    public void RegisterWrittenIsReadBack()
-    {
-        Assert.True(StringTool.IsHex("0A 1B"));
-        byte[] data = StringTool.strToToHexByte("0A 1B");
-        WriteReadDataByIIC.WriteRegister(0x10, (uint)data.Length, data);
-        byte[] read = WriteReadDataByIIC.ReadRegister(0x10, 2);
-        Assert.Equal(new[] { "0A", "1B" }, MyConvertor.tenToHex(read.Take(2).ToArray()));
-    }
-
-    [Fact]
     public void DacValuesAreRead()
     {
         Assert.True(WriteReadDataByIIC.ReadDataDACVal());

@@ -1,15 +1,20 @@
 using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace PriteFen
 {
     public static class MyConvertor
     {
+        static readonly Dictionary<byte[], GCHandle> pinned = new Dictionary<byte[], GCHandle>();
+
+        // Each buffer is pinned once and stays pinned, so its address holds while native code uses it.
         public static unsafe UIntPtr getaddress(byte[] b)
         {
-            fixed (byte* p = b)
-            {
-                return (UIntPtr)p;
-            }
+            GCHandle handle;
+            if (!pinned.TryGetValue(b, out handle))
+                pinned[b] = handle = GCHandle.Alloc(b, GCHandleType.Pinned);
+            return (UIntPtr)(void*)handle.AddrOfPinnedObject();
         }
 
         public static int bytetoint(int v)

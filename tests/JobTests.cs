@@ -87,5 +87,11 @@ public class JobTests
         Assert.Equal(-1, MyConvertor.bytetoint(0xFFFF));
         byte[] check = System.Text.Encoding.ASCII.GetBytes("123456789");
         Assert.Equal(0x4B37, CRC_Check.calc_crc16(MyConvertor.getaddress(check), 9));
+        // A buffer's address must stay the same after a collection, as native code may still use it.
+        byte[][] held = { null };
+        Func<string> address = () => MyConvertor.getaddress(held[0] ?? (held[0] = new byte[16])).ToString();
+        string before = address();
+        GC.Collect();
+        Assert.Equal(before, address());
     }
 }

@@ -1,13 +1,12 @@
 /* Stand-in for the USB GPIO board's native library ("USB2IO.dll"), which Mono loads as libUSB2IO.so.
-   Board 1 is the only board attached. Each pin keeps the mode and level last set; a pin reads its
-   level, so a pulled-up input reads 1. Each level set on pin 10, the vibration motor, is printed
-   on stderr. */
+   Board 1 is the only board attached. Each pin keeps the level last set and reads it back, so a
+   pulled-up input reads 1. Each level set on pin 10, the vibration motor, is printed on stderr. */
 #include <stdint.h>
 #include <stdio.h>
 
 #define PINS 32
 
-static int open_board, mode[PINS], level[PINS];
+static int open_board, level[PINS];
 
 static int valid(intptr_t hdl, int io)
 {
@@ -26,7 +25,6 @@ int USB2IO_SetIoCfg(intptr_t hdl, int io, int cfg)
 {
     if (!valid(hdl, io))
         return -1;
-    mode[io] = cfg;
     return 0;
 }
 

@@ -36,14 +36,7 @@ namespace PriteFen
                 return false;
             }
 
-            if (Regex.IsMatch(str, pattern))
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
+            return Regex.IsMatch(str, pattern);
         }
 
         public static bool IsInteger(string value)

@@ -2,7 +2,6 @@ using VALDATEC_Debug_Tool;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
 
 
@@ -79,7 +78,7 @@ namespace PriteFen
             DAC = new int[CHANNELNUM];
                 for (int i = 0; i < CHANNELNUM; i++)
                 {
-                    DAC[i]=MyConvertor.bytetoint((_iicrb[i * 4 + 3] << 8 | _iicrb[i * 4 + 2]));
+                    DAC[i]=MyConvertor.bytetoint(_iicrb[i * 4 + 3] << 8 | _iicrb[i * 4 + 2]);
                 }
 
                 dataReadComplete = true;
@@ -127,8 +126,7 @@ namespace PriteFen
                 {
                         if (RAWDATA.Count <= chnum)
                             RAWDATA.Add(new List<int>()); //ADD A NEW CHANNEL
-                        int a= MyConvertor.bytetoint((_iicrb[chnum * 2 + 1] << 8 | _iicrb[chnum * 2]));
-                        RAWDATA[chnum].Add(a);
+                        RAWDATA[chnum].Add(MyConvertor.bytetoint(_iicrb[chnum * 2 + 1] << 8 | _iicrb[chnum * 2]));
                 }
                 dataReadComplete = true;
             }
@@ -187,8 +185,7 @@ namespace PriteFen
                 {
                     if (LOGDATA.Count <= i)
                         LOGDATA.Add(new List<int>());
-                  int  a = MyConvertor.bytetoint((_iicrb[i* 2 + 1] << 8 | _iicrb[i * 2]));
-                    LOGDATA[i].Add(a);
+                    LOGDATA[i].Add(MyConvertor.bytetoint(_iicrb[i * 2 + 1] << 8 | _iicrb[i * 2]));
 
                 }
             }
@@ -244,7 +241,7 @@ namespace PriteFen
                 }
                 else
                 {
-                    _iicwb[j + 3]= (byte)0x00;
+                    _iicwb[j + 3]= 0x00;
                 }
                
             }
@@ -273,14 +270,10 @@ namespace PriteFen
             _iicwb[1] = (byte)((m * 256) >> 8);
             _iicwb[2] = (byte)(m * 256);
             _wlen = 3;
-            _rlen = (byte)(b);
+            _rlen = (uint)b;
             IICoperation.IICWriteRead(0, _wlen, MyConvertor.getaddress(_iicwb), _rlen, MyConvertor.getaddress(_iicrb));
-            _iicrb.Skip(0).Take((int)_rlen).ToArray().CopyTo(_flashRdata, m * 0x100);
-            if (bytes.SequenceEqual(_flashRdata))
-            {
-                return true;
-            }
-            return false;
+            _iicrb.Take(b).ToArray().CopyTo(_flashRdata, m * 0x100);
+            return bytes.SequenceEqual(_flashRdata);
 
         }
         public static bool UpgradeEnd()

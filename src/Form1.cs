@@ -41,8 +41,8 @@ namespace PriteFen
 
         private void buttonReadIO_Click(object sender, EventArgs e)
         {
-            IOoperation.ReadIoCfg();
-            Report("IO3 = " + IOoperation.PinValue_I03 + ", IO5 = " + IOoperation.PinValue_I05);
+            IOoperation.ReadPins();
+            Report("IO3 = " + IOoperation.PinValue_IO3 + ", IO5 = " + IOoperation.PinValue_IO5);
         }
 
         private void buttonRead_Click(object sender, EventArgs e)
@@ -71,7 +71,7 @@ namespace PriteFen
                 Report("Data: enter hex pairs, such as 0A 1B.");
                 return;
             }
-            byte[] data = StringTool.strToToHexByte(textBoxData.Text);
+            byte[] data = StringTool.strToHexByte(textBoxData.Text);
             WriteReadDataByIIC.WriteRegister(register, (uint)data.Length, data);
             Report("Wrote " + string.Join(" ", MyConvertor.tenToHex(data)) + " to register " + textBoxRegister.Text + ".");
         }
@@ -141,7 +141,7 @@ namespace PriteFen
                 Report(name + ": enter one hex byte, such as 3F.");
                 return false;
             }
-            value = StringTool.strToToHexByte(box.Text)[0];
+            value = StringTool.strToHexByte(box.Text)[0];
             return true;
         }
 

@@ -10,7 +10,7 @@ namespace PriteFen
         /// </summary>
         private static IntPtr USB2IO_Handle;
 
-        public static int PinValue_I03, PinValue_I05;
+        public static int PinValue_IO3, PinValue_IO5;
 
         [DllImport("USB2IO.dll")]
         public static extern int USB2IO_SetIoCfg(IntPtr USB2IO_hdl, int IoNbr, int IoCfg);
@@ -65,12 +65,12 @@ namespace PriteFen
             USB2IO_SetIoOut(USB2IO_Handle, 10, 1);         // 设置IO=1
         }
 
-        public static void ReadIoCfg()
+        public static void ReadPins()
         {
-            // Callers read the results from PinValue_I03 and PinValue_I05, and the return codes
+            // Callers read the results from PinValue_IO3 and PinValue_IO5, and the return codes
             // are not checked.
-            USB2IO_RdPin(USB2IO_Handle, 3, ref PinValue_I03);
-            USB2IO_RdPin(USB2IO_Handle, 5, ref PinValue_I05);
+            USB2IO_RdPin(USB2IO_Handle, 3, ref PinValue_IO3);
+            USB2IO_RdPin(USB2IO_Handle, 5, ref PinValue_IO5);
         }
 
         public static void IOClose()
@@ -79,8 +79,8 @@ namespace PriteFen
             if (((int)USB2IO_Handle) > 0)
             {
                 USB2IO_Close(USB2IO_Handle);
-                PinValue_I03 = 0;
-                PinValue_I05 = 0;
+                PinValue_IO3 = 0;
+                PinValue_IO5 = 0;
             }
         }
     }

@@ -46,7 +46,7 @@ namespace PriteFen
             return Regex.IsMatch(value, pattern);
         }
 
-        public static byte[] strToToHexByte(string hexString)
+        public static byte[] strToHexByte(string hexString)
         {
             // Separators are removed first, so "0A 1B" and "0A:1B" give the bytes 0x0A and 0x1B.
             hexString = hexString.Replace(" ", "").Replace(":", "");

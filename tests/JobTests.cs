@@ -59,11 +59,11 @@ public class JobTests
         Assert.True(IOoperation.IOInit());
         IOoperation.VBRTON();
         IOoperation.VBRTOFF();
-        IOoperation.ReadIoCfg();
-        Assert.Equal(1, IOoperation.PinValue_I03);
-        Assert.Equal(1, IOoperation.PinValue_I05);
+        IOoperation.ReadPins();
+        Assert.Equal(1, IOoperation.PinValue_IO3);
+        Assert.Equal(1, IOoperation.PinValue_IO5);
         IOoperation.IOClose();
-        Assert.Equal(0, IOoperation.PinValue_I03);
+        Assert.Equal(0, IOoperation.PinValue_IO3);
     }
 
     [Fact]
@@ -76,7 +76,7 @@ public class JobTests
         Assert.True(StringTool.IsInteger("16"));
         Assert.False(StringTool.IsInteger("0"));
         Assert.False(StringTool.IsInteger("x"));
-        Assert.Equal(new byte[] { 0x0A, 0x1B, 0xFF }, StringTool.strToToHexByte("0A:1B ff"));
+        Assert.Equal(new byte[] { 0x0A, 0x1B, 0xFF }, StringTool.strToHexByte("0A:1B ff"));
     }
 
     [Fact]

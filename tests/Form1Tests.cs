@@ -7,7 +7,7 @@ using Xunit;
 public class Form1Tests
 {
     [Fact]
-    public void MainWindowRunsTheJobs()
+    public void MainWindowDrivesTheChip()
     {
         using (var form = new Form1())
         {

@@ -7,7 +7,7 @@ using Xunit;
 // WriteReadDataByIIC, IOoperation and the stand-ins keep static state.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class PriteFenTests
 {
     [Fact]
     public void DacValuesAreRead()
